@@ -1,0 +1,6 @@
+using UnityEngine;
+using SCRİPTS;
+
+public class Hesaplamalar : MonoBehaviour
+{
+}

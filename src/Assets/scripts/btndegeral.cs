@@ -1,0 +1,9 @@
+using UnityEngine;
+using UnityEngine.UI;
+using TMPro;
+using SCRİPTS;
+
+public class btndegeral : MonoBehaviour
+{
+   
+}
