@@ -67,6 +67,7 @@ public static class Program
     {
         SceneManager.scenes = new Action[] { BuildScene };
         SceneManager.LoadScene(0);
+        GameObject.RunFrame(Step);
         Stopwatch clock = Stopwatch.StartNew();
         string line;
         while ((line = Console.ReadLine()) != null)
@@ -88,7 +89,7 @@ public static class Program
             {
                 restartButton.onClick.Invoke();
             }
-            else if (int.TryParse(line, out int sayi) && sayi >= 1 && sayi <= 50)
+            else if (int.TryParse(line, out int sayi) && sayi is >= 1 and <= 50)
             {
                 sayiButtons[sayi - 1].onClick.Invoke();
             }
