@@ -63,11 +63,16 @@ public static class Program
 
     public static string ActivePanels() => string.Join(" ", panels.Where(panel => panel.activeSelf).Select(panel => panel.name));
 
-    public static void Main()
+    public static void Load()
     {
         SceneManager.scenes = new Action[] { BuildScene };
         SceneManager.LoadScene(0);
         GameObject.RunFrame(Step);
+    }
+
+    public static void Main()
+    {
+        Load();
         Stopwatch clock = Stopwatch.StartNew();
         string line;
         while ((line = Console.ReadLine()) != null)

@@ -1,7 +1,5 @@
-using System;
 using SCRİPTS;
 using UnityEngine;
-using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using Xunit;
 using static Program;
@@ -10,9 +8,7 @@ public class GameTests
 {
     public GameTests()
     {
-        SceneManager.scenes = new Action[] { BuildScene };
-        SceneManager.LoadScene(0);
-        GameObject.RunFrame(Step);
+        Load();
     }
 
     private static void Press(params object[] buttons)
