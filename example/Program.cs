@@ -26,7 +26,6 @@ public static class Program
     {
         Hesapla hesapla = new GameObject("Hesapla").AddComponent<Hesapla>();
         Set(hesapla, "Timer", 10f);
-        Set(hesapla, "Buttons", new GameObject("Buttons"));
         inputField = Add<TMP_InputField>(hesapla, "_inputField");
         btnStart = Add<Button>(hesapla, "BtnStart");
         buttonText = Add<TextMeshProUGUI>(hesapla, "buttonText");

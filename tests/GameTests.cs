@@ -65,8 +65,12 @@ public class GameTests
     public void FindingEveryDivisorWins()
     {
         Type("6");
-        Press(btnStart, 1, 2, 3, 6, btnStart);
+        Press(btnStart, 1, 2, 3, 6);
+        Wait(470);
+        Press(btnStart);
         Assert.Equal("BitisPanelKazandi", ActivePanels());
+        Press(btnStart);
+        Assert.Equal("", ActivePanels());
     }
 
     [Fact]
@@ -81,22 +85,27 @@ public class GameTests
     [Fact]
     public void RunningOutOfTimeEndsTheRound()
     {
-        Type("6");
-        Press(btnStart);
+        Type("4");
+        Press(btnStart, 4);
         Wait(510);
         Press(2);
         Assert.Equal("BitisPanel", ActivePanels());
-        Assert.Equal("", Colored(Color.green));
+        Assert.Equal("4", Colored(Color.green));
+        Assert.Equal("Yeniden Basla", buttonText.text);
+        Type("9");
+        Press(btnStart, btnStart, 1, 7, 49, btnStart);
+        Assert.Equal("BitisPanelKazandi", ActivePanels());
     }
 
     [Fact]
     public void ThirdPressGoesBackToTheStart()
     {
-        Type("6");
+        Type("60");
         Press(btnStart);
         Wait(200);
         Press(btnStart, btnStart);
         Assert.Equal("Basla", buttonText.text);
+        Assert.Equal("", ActivePanels());
         Press(btnStart);
         Assert.Equal("9", timerText.text);
     }

@@ -13,10 +13,10 @@ namespace UnityEngine
 
     public class WaitForFixedUpdate;
 
-    public record struct Color(float r, float g, float b, float a)
+    public record struct Color(float r, float g, float b)
     {
-        public static Color green => new Color(0, 1, 0, 1);
-        public static Color red => new Color(1, 0, 0, 1);
+        public static Color green => new Color(0, 1, 0);
+        public static Color red => new Color(1, 0, 0);
     }
 
     public static class Time
@@ -77,7 +77,7 @@ namespace UnityEngine
         public static void RunFrame(float step)
         {
             Time.deltaTime = step;
-            MonoBehaviour[] behaviours = all.Where(o => o.activeSelf).SelectMany(o => o.components).ToArray();
+            MonoBehaviour[] behaviours = all.SelectMany(o => o.components).ToArray();
             foreach (MonoBehaviour behaviour in behaviours.Where(b => !b.started))
             {
                 behaviour.started = true;

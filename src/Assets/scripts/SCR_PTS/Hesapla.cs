@@ -76,7 +76,7 @@ namespace SCRİPTS
             }
 
 
-            if (Timer < 1)
+            if (Timer <= 0)
             {
                 BitisPanel.SetActive(true);
             }
@@ -93,6 +93,7 @@ namespace SCRİPTS
                 return;
             }
             listeSayi = girilen;
+            bolunebilennler.Clear();
             girilenSayiText.text = _inputField.text;
         }
 
@@ -131,6 +132,9 @@ namespace SCRİPTS
                     _gameType = GameType.Intro;
                     buttonText.text = "Basla";
                     Timer = 10f;
+                    BitisPanel.SetActive(false);
+                    BitisPanelKazandi.SetActive(false);
+                    MaxSayiPanel.SetActive(false);
                     break;
                 default:
                     _gameType = GameType.Intro;
@@ -150,6 +154,8 @@ namespace SCRİPTS
             }
 
             _gameType = GameType.Outro;
+            bolunenler.Clear();
+            buttonText.text = "Yeniden Basla";
         }
 
         public void ListeHesapla()
